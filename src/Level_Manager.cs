@@ -58,16 +58,3 @@ public class Level_Manager : MonoBehaviour
     }
 
 }
-
-public enum Target_Type
-{
-
-    Distance,
-    Coin,
-    Distance_Coin,
-    Distance_Time,
-    Distance_Time_Coin,
-    Time,
-    Time_Coin
-
-}

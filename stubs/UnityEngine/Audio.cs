@@ -1,0 +1,51 @@
+// Stands in for Unity's audio, particles and rendering: a sound is printed by its clip's name,
+// and particles and renderers only hold their state.
+using System;
+
+namespace UnityEngine
+{
+    public class AudioClip : Object
+    {
+        public float length;
+    }
+
+    public class AudioSource : Behaviour
+    {
+        public bool mute;
+
+        public void PlayOneShot(AudioClip clip, float volumeScale)
+        {
+            if (!mute)
+                Console.WriteLine("Sound: " + clip.name);
+        }
+    }
+
+    public class AudioListener : Behaviour
+    {
+    }
+
+    public class ParticleSystem : Component
+    {
+        public bool isPlaying { get; private set; }
+
+        public void Play()
+        {
+            isPlaying = true;
+        }
+
+        public void Stop()
+        {
+            isPlaying = false;
+        }
+    }
+
+    public class Renderer : Component
+    {
+        public string sortingLayerName;
+        public int sortingOrder;
+    }
+
+    public class Sprite : Object
+    {
+    }
+}
