@@ -192,7 +192,7 @@ public class GameManager : MonoBehaviour
             {
 
                 // easy
-                newBuilding = Instantiate(easy_buildings[Random.Range(0, easy_buildings.Length - 1)]);
+                newBuilding = Instantiate(easy_buildings[Random.Range(0, easy_buildings.Length)]);
 
                 addingValue = Random.Range(8, 12);
 
@@ -201,7 +201,7 @@ public class GameManager : MonoBehaviour
             {
 
                 // medium
-                newBuilding = Instantiate(medium_buildings[Random.Range(0, medium_buildings.Length - 1)]);
+                newBuilding = Instantiate(medium_buildings[Random.Range(0, medium_buildings.Length)]);
 
                 addingValue = Random.Range(9, 13);
 
@@ -210,7 +210,7 @@ public class GameManager : MonoBehaviour
             {
 
                 // hard
-                newBuilding = Instantiate(hard_buildings[Random.Range(0, hard_buildings.Length - 1)]);
+                newBuilding = Instantiate(hard_buildings[Random.Range(0, hard_buildings.Length)]);
 
                 addingValue = Random.Range(7, 15);
 
@@ -226,7 +226,7 @@ public class GameManager : MonoBehaviour
             if (powerUpNextBuilding <= 0)
             {
 
-                powerUpObject = Instantiate(powerUps[Random.Range(0, powerUps.Length - 1)]);
+                powerUpObject = Instantiate(powerUps[Random.Range(0, powerUps.Length)]);
 
                 powerUpObject.transform.position = new Vector3(lastBuildingTransform.position.x + addingValue,
                                                                Random.Range(-5, 5),
@@ -243,7 +243,7 @@ public class GameManager : MonoBehaviour
             if (coinNextBuilding <= 0)
             {
 
-                coinObject = Instantiate(coins[Random.Range(0, coins.Length - 1)]);
+                coinObject = Instantiate(coins[Random.Range(0, coins.Length)]);
 
                 coinObject.transform.position = new Vector3(lastBuildingTransform.position.x + addingValue,
                                                             Random.Range(-4, 1),
@@ -637,6 +637,7 @@ public class GameManager : MonoBehaviour
     {
 
         noOfCoins++;
+        Prefrences.instance.set_coins(noOfCoins);
 
         if (isTarget_coin)
         {

@@ -420,6 +420,13 @@ public class UI_Manager : MonoBehaviour
 
     public void unlockAllLevelBtnClicked()
     {
+        Sound_Manager.instance.play_Button_sound();
+
+        if (Store.instance.BuyProduct("unlock_all_levels"))
+        {
+            Prefrences.instance.purchased_unlockAllLevels();
+            GameManager.instance.show_unlock_all_levels();
+        }
     }
 
     //SUB FUNCTION CALLS
