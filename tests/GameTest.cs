@@ -57,6 +57,25 @@ public abstract class GameTest
         return output.ToString();
     }
 
+    protected static GameObject Body { get { return Game.getPlayerBody(); } }
+
+    // Presses where the main camera shows this world point
+    protected static void TapAt(float x, float y)
+    {
+        Camera camera = Camera.main;
+        Vector3 center = camera.transform.position;
+        Input.Press((x - center.x) / (2 * camera.orthographicSize * Screen.width / Screen.height) * Screen.width + Screen.width / 2f,
+                    (y - center.y) / (2 * camera.orthographicSize) * Screen.height + Screen.height / 2f);
+        Engine.Step();
+    }
+
+    protected static GameObject Spawn(GameObject prefab, float x, float y)
+    {
+        GameObject copy = UnityEngine.Object.Instantiate(prefab);
+        copy.transform.position = new Vector3(x, y, 0);
+        return copy;
+    }
+
     // The game scene, as the splash leaves it, after its first frame
     protected static void StartGame()
     {
