@@ -29,17 +29,17 @@ namespace UnityEngine
         static int nextId;
 
 
-        // One frame: physics, Start, Update, Invoke, coroutines, LateUpdate, then Destroy and scene loads
+        // One frame: Start, physics, Update, Invoke, coroutines, LateUpdate, then Destroy and scene loads
         public static void Step()
         {
             Time.time += Time.deltaTime;
-            Physics2D.Simulate();
             foreach (MonoBehaviour b in all.OfType<MonoBehaviour>().ToList())
                 if (b.isLive && !b.started)
                 {
                     b.started = true;
                     Call(b, "Start");
                 }
+            Physics2D.Simulate();
             Each("Update");
             foreach (Timer timer in Due(invokes))
                 if (!timer.owner.destroyed)
