@@ -58,7 +58,7 @@ namespace UnityEngine
         {
             bool parentActive = transform.parent == null || transform.parent.gameObject.activeInHierarchy;
             if (active != value && !value && parentActive)
-                Engine.Send(Engine.Behaviours(this, true), "OnDisable");
+                Engine.Send(Engine.Behaviours(this, true).Where(b => b.awoken), "OnDisable");
             bool changed = active != value;
             active = value;
             if (changed && value && parentActive)
