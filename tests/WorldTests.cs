@@ -114,9 +114,10 @@ public class WorldTests : GameTest
         StartGame();
         ParticleSystem particles = GameObject.Find("particles").GetComponent<ParticleSystem>();
         Body.transform.position = new Vector3(30, 2, 0);
-        Frames(4.9f);
+        Frames(0.02f);
         Assert.Equal(30, Camera.main.transform.position.x);
-        Assert.InRange(GameObject.Find("AirPlane").transform.position.x, -20, 30);
+        Assert.InRange(GameObject.Find("AirPlane").transform.position.x, -19, 10);
+        Frames(4.85f);
         Assert.False(particles.isPlaying);
 
         Frames(0.2f);
