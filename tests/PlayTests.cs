@@ -76,21 +76,23 @@ public class PlayTests : GameTest
         Assert.True(velocity.x > 5 && velocity.y > 0);
     }
 
-    // Job 16
+    // Job 16: every kind of power-up comes, the rocket too
     [Fact]
     public void Buildings_of_the_difficulty_coins_and_power_ups_spawn_ahead()
     {
         PlayerPrefs.SetInt("difficultyTypeIndex", 2);
         StartGame();
-        Game.lastPlayerTransform.position = new Vector3(100, 2, 0);
-        Frames(0.5f);
+        Game.lastPlayerTransform.position = new Vector3(2000, 2, 0);
+        Frames(4);
 
         string[] spawned = Enumerable.Range(0, Game.cloneParent.transform.childCount).Select(i => Game.cloneParent.transform.GetChild(i).name).ToArray();
-        Assert.True(spawned.Count(name => name == "building_hard(Clone)") >= 8);
+        Assert.True(spawned.Count(name => name == "building_hard(Clone)") >= 140);
         Assert.DoesNotContain("building_easy(Clone)", spawned);
         Assert.Contains("Coins(Clone)", spawned);
-        Assert.Contains(spawned, name => name == "Magnet(Clone)" || name == "Force(Clone)" || name == "Rocket(Clone)");
-        Assert.True(Game.lastBuildingTransform.position.x > 100);
+        Assert.Contains("Magnet(Clone)", spawned);
+        Assert.Contains("Force(Clone)", spawned);
+        Assert.Contains("Rocket(Clone)", spawned);
+        Assert.True(Game.lastBuildingTransform.position.x > 2000);
     }
 
     // Job 17: the distance text follows the player, and a met distance target completes the level

@@ -56,12 +56,13 @@ namespace UnityEngine
 
         public void SetActive(bool value)
         {
+            if (active == value)
+                return;
             bool parentActive = transform.parent == null || transform.parent.gameObject.activeInHierarchy;
-            if (active != value && !value && parentActive)
+            if (!value && parentActive)
                 Engine.Send(Engine.Behaviours(this, true).Where(b => b.awoken), "OnDisable");
-            bool changed = active != value;
             active = value;
-            if (changed && value && parentActive)
+            if (value && parentActive)
                 Engine.Wake(this);
         }
 
