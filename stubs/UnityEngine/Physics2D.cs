@@ -69,6 +69,7 @@ namespace UnityEngine
         internal static void Simulate()
         {
             List<BoxCollider2D> colliders = Engine.all.OfType<BoxCollider2D>().Where(c => c.enabled && c.gameObject.activeInHierarchy).ToList();
+            Dictionary<BoxCollider2D, Rigidbody2D> bodies = colliders.ToDictionary(c => c, c => Body(c.transform));
             var touching = new HashSet<(BoxCollider2D, BoxCollider2D)>();
             foreach (Rigidbody2D body in Engine.all.OfType<Rigidbody2D>().ToList())
             {
@@ -78,8 +79,8 @@ namespace UnityEngine
                 Vector3 from = body.transform.position;
                 body.transform.position = from + (Vector3)(body.velocity * Time.deltaTime);
                 bool blocked = false;
-                foreach (BoxCollider2D a in colliders.Where(c => !c.isTrigger && Body(c.transform) == body))
-                    foreach (BoxCollider2D b in colliders.Where(c => !c.isTrigger && Body(c.transform) != body && Overlap(a, c)))
+                foreach (BoxCollider2D a in colliders.Where(c => !c.isTrigger && bodies[c] == body))
+                    foreach (BoxCollider2D b in colliders.Where(c => !c.isTrigger && bodies[c] != body && Overlap(a, c)))
                     {
                         touching.Add(Pair(a, b));
                         blocked = true;
@@ -93,7 +94,7 @@ namespace UnityEngine
             for (int i = 0; i < colliders.Count; i++)
                 for (int j = i + 1; j < colliders.Count; j++)
                 {
-                    Rigidbody2D first = Body(colliders[i].transform), second = Body(colliders[j].transform);
+                    Rigidbody2D first = bodies[colliders[i]], second = bodies[colliders[j]];
                     if ((first != null || second != null) && first != second && Overlap(colliders[i], colliders[j]))
                         touching.Add(Pair(colliders[i], colliders[j]));
                 }
