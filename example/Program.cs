@@ -74,7 +74,7 @@ public static class Program
         return result;
     }
 
-    // The active panels, then each active Text's name and text
+    // The active panels, then each active Text, Slider and Image, the locked levels, and in play the world
     static void PrintScreen()
     {
         UnityEngine.Object[] canvas = UnityEngine.Object.FindObjectsOfType(typeof(UI_Manager));
@@ -85,5 +85,57 @@ public static class Program
         }
         foreach (Text text in UnityEngine.Object.FindObjectsOfType(typeof(Text)))
             Console.WriteLine("  " + text.name + ": " + text.text);
+        foreach (Slider slider in UnityEngine.Object.FindObjectsOfType(typeof(Slider)))
+            Console.WriteLine("  " + slider.name + ": " + slider.value.ToString("0.##", CultureInfo.InvariantCulture));
+        foreach (Image image in UnityEngine.Object.FindObjectsOfType(typeof(Image)))
+            Console.WriteLine("  " + image.name + ": " + (image.sprite == null ? "no sprite" : image.sprite.name));
+        if (canvas.Length == 0)
+            return;
+        UI_Manager ui = (UI_Manager)canvas[0];
+        if (ui.level_panel.activeInHierarchy)
+            Console.WriteLine("  locked: " + string.Join(" ", ui.levels.Where(level => level.transform.FindChild("lock") != null && level.transform.FindChild("lock").gameObject.activeSelf).Select(level => level.name)));
+        if (ui.gamePlay_panel.activeInHierarchy)
+            PrintWorld(GameManager.instance);
+    }
+
+    // The player, the open umbrella, the rope's end, and what the camera shows, at the pixel that `tap X Y` takes
+    static void PrintWorld(GameManager game)
+    {
+        Show("player", (game.rocket.activeSelf ? game.rocket : game.getPlayerBody()).transform.position);
+        if (game.umbrella.activeInHierarchy)
+            Show("umbrella", game.umbrella.transform.position);
+        GameObject chain = GameObject.Find("Chain");
+        if (chain != null)
+            Show("rope end", chain.transform.GetChild(0).GetComponent<HingeJoint2D>().connectedBody.transform.position);
+        foreach (Transform item in UnityEngine.Object.FindObjectsOfType(typeof(Transform)))
+        {
+            string name = item.name.Replace("(Clone)", "");
+            BoxCollider box = item.GetComponent<BoxCollider>();
+            if (item.gameObject.tag == "Building")
+            {
+                (int x, int y) low = Pixel(item.position + box.center - box.size / 2), high = Pixel(item.position + box.center + box.size / 2);
+                if (high.x >= 0 && low.x <= Screen.width)
+                    Console.WriteLine("  " + name + ": x " + low.x + " to " + high.x + ", top " + high.y);
+            }
+            else if (item.gameObject.tag == "AirPlane" || item.gameObject.tag == "coin" || item.gameObject.tag == "powerUp" || item.GetComponent<destroySelf>() != null)
+            {
+                (int x, int y) pixel = Pixel(item.position);
+                if (pixel.x >= 0 && pixel.x <= Screen.width && pixel.y >= 0 && pixel.y <= Screen.height)
+                    Show(name, item.position);
+            }
+        }
+    }
+
+    static void Show(string name, Vector3 world)
+    {
+        Console.WriteLine("  " + name + ": " + Pixel(world).x + " " + Pixel(world).y);
+    }
+
+    // The screen pixel of a world point, from the bottom left, as `tap X Y` takes it
+    static (int x, int y) Pixel(Vector3 world)
+    {
+        Camera camera = Camera.main;
+        float perUnit = Screen.height / 2f / camera.orthographicSize;
+        return ((int)Math.Round(Screen.width / 2f + (world.x - camera.transform.position.x) * perUnit), (int)Math.Round(Screen.height / 2f + (world.y - camera.transform.position.y) * perUnit));
     }
 }

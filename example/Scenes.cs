@@ -71,10 +71,12 @@ public static class Scenes
         ui.loadingSlider = Bar("loadingSlider", ui.loading_panel, 100);
         ui.distanceObject = Make("distance", ui.gamePlay_panel);
         ui.distanceCover = Add<Text>("distanceCover", ui.distanceObject);
-        ui.timerObject = Make("timerObject", ui.gamePlay_panel);
+        ui.distanceCover.text = "0";
+        ui.timerObject = Make("timerObject", ui.gamePlay_panel, 0, 0, false);
         ui.timer = Add<Text>("timer", ui.timerObject);
         ui.coinObject = Make("coins", ui.gamePlay_panel);
         ui.coinTxt = Add<Text>("coinTxt", ui.coinObject);
+        ui.coinTxt.text = "0";
         ui.distance_txt_fail = Add<Text>("distance_txt_fail", ui.fail_panel);
         ui.time_txt_fail = Add<Text>("time_txt_fail", ui.fail_panel);
         ui.coin_txt_fail = Add<Text>("coin_txt_fail", ui.fail_panel);
@@ -113,6 +115,7 @@ public static class Scenes
         soundManager.soundBtn.image = soundManager.soundBtn.gameObject.AddComponent<Image>();
         soundManager.soundOnSprite = new Sprite { name = "soundOn" };
         soundManager.soundOffSprite = new Sprite { name = "soundOff" };
+        soundManager.soundBtn.image.sprite = soundManager.soundOnSprite;
         foreach (System.Reflection.FieldInfo field in typeof(Sound_Manager).GetFields())
             if (field.FieldType == typeof(AudioClip))
                 field.SetValue(soundManager, new AudioClip { name = field.Name, length = 1.5f });

@@ -1,5 +1,5 @@
 // Stands in for Unity's audio, particles and rendering: a sound is printed by its clip's name,
-// and particles and renderers only hold their state.
+// particles print when they play and stop, and renderers only hold their state.
 using System;
 
 namespace UnityEngine
@@ -31,11 +31,13 @@ namespace UnityEngine
         public void Play()
         {
             isPlaying = true;
+            Console.WriteLine("Particles: " + name + " play");
         }
 
         public void Stop()
         {
             isPlaying = false;
+            Console.WriteLine("Particles: " + name + " stop");
         }
     }
 
