@@ -134,27 +134,27 @@ public static class Scenes
 
         // Player: the body and its parts
         GameObject player = Make("Player", null);
-        GameObject body = Make("body", player, 0, 2);
+        GameObject body = Make("body", player, 0, 5);
         body.AddComponent<Rigidbody2D>();
         Box(body, 0.6f, 1.2f);
-        GameObject rightLeg = Make("right_leg", body, 0.15f, 1);
+        GameObject rightLeg = Make("right_leg", body, 0.15f, 4);
         Box(rightLeg, 0.3f, 0.8f);
-        GameObject leftShoulder = Make("left_shoulder", body, -0.3f, 2.4f);
-        GameObject rightShoulder = Make("right_shoulder", body, 0.3f, 2.4f);
+        GameObject leftShoulder = Make("left_shoulder", body, -0.3f, 5.4f);
+        GameObject rightShoulder = Make("right_shoulder", body, 0.3f, 5.4f);
         leftShoulder.AddComponent<HingeJoint2D>();
         rightShoulder.AddComponent<HingeJoint2D>();
-        GameObject hand = Make("left_hand", leftShoulder, -0.3f, 3.2f);
+        GameObject hand = Make("left_hand", leftShoulder, -0.3f, 6.2f);
         hand.AddComponent<Rigidbody2D>().gravityScale = 0;
-        GameObject umbrella = Make("umbrella", hand, -0.3f, 3.8f, false);
-        GameObject leg = Make("leg", body, -0.15f, 1);
+        GameObject umbrella = Make("umbrella", hand, -0.3f, 6.8f, false);
+        GameObject leg = Make("leg", body, -0.15f, 4);
         Box(leg, 0.3f, 0.8f);
         GameObject[] parts = { rightLeg, leftShoulder, rightShoulder, hand, leg };
         foreach (GameObject part in parts)
             part.AddComponent<resetValues>();
-        rope.hand = Make("right_hand", rightShoulder, 0.3f, 3.2f);
+        rope.hand = Make("right_hand", body, 0.3f, 6.2f);
         rope.rightShoulder = rightShoulder;
 
-        GameObject rocket = Make("Rocket", null, 0, 2, false);
+        GameObject rocket = Make("Rocket", null, 0, 5, false);
         rocket.AddComponent<powerUps_trigger>().soundType = SoundType.none;
         GameObject rocketBody = Make("body", rocket);
         rocketBody.AddComponent<Rigidbody2D>().isKinematic = true;
@@ -163,7 +163,7 @@ public static class Scenes
         // Camera, Airplane And Particles
         GameObject camera = Tagged(Make("Main Camera", null), "MainCamera");
         camera.transform.position = new Vector3(0, 0, -10);
-        camera.AddComponent<Camera>().orthographicSize = 6;
+        camera.AddComponent<Camera>().orthographicSize = 11;
         camera.AddComponent<cameraMove>();
         BoxCollider sky = camera.AddComponent<BoxCollider>();
         sky.center = new Vector3(0, 0, 110);
@@ -185,9 +185,9 @@ public static class Scenes
         // Prefabs, under an inactive holder
         GameObject prefabs = Make("Prefabs", null, 0, 0, false);
         GameManager game = Make("GameManager", null).AddComponent<GameManager>();
-        game.easy_buildings = new[] { Building("easy", prefabs, 6, 10), Building("easy", prefabs, 5, 9) };
-        game.medium_buildings = new[] { Building("medium", prefabs, 5, 9), Building("medium", prefabs, 4, 8) };
-        game.hard_buildings = new[] { Building("hard", prefabs, 4, 8), Building("hard", prefabs, 3, 7) };
+        game.easy_buildings = new[] { Building("easy", prefabs, 6, 18), Building("easy", prefabs, 5, 17) };
+        game.medium_buildings = new[] { Building("medium", prefabs, 5, 18), Building("medium", prefabs, 4, 17) };
+        game.hard_buildings = new[] { Building("hard", prefabs, 4, 18), Building("hard", prefabs, 3, 17) };
         game.powerUps = new[] { Pickup("Magnet", prefabs, "powerUp", SoundType.powerUp), Pickup("Force", prefabs, "powerUp", SoundType.powerUp), Pickup("Rocket", prefabs, "powerUp", SoundType.powerUp) };
         GameObject coins = Make("Coins", prefabs);
         for (int i = 0; i < 5; i++)
@@ -212,7 +212,7 @@ public static class Scenes
         game.cloneParent = cloneParent;
         game.player = body;
         game.lastBuildingTransform = Make("lastBuilding", null, 0, -5).transform;
-        game.lastPlayerTransform = Make("lastPlayer", null, 0, 2).transform;
+        game.lastPlayerTransform = Make("lastPlayer", null, 0, 5).transform;
         game.backGroundResetFunc = new[] { backgrounds[0].gameObject, backgrounds[1].gameObject, roads[0].gameObject, roads[1].gameObject };
         game.playerWholeBody = parts;
         game.targetType = ui.levels[0].GetComponent<Level_Manager>();
@@ -252,7 +252,7 @@ public static class Scenes
     // A road piece: solid on top, with a trigger further on that moves the next piece ahead
     static background_trigger Road(float x, GameObject[] roadItems, GameObject cloneParent)
     {
-        GameObject road = Make("road", null, x, -5);
+        GameObject road = Make("road", null, x, -4.5f);
         Box(road, 40, 1);
         Box(road, 1, 20, true).offset = new Vector2(10, 10);
         background_trigger trigger = road.AddComponent<background_trigger>();

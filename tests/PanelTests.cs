@@ -61,7 +61,7 @@ public class PanelTests : GameTest
         Click("UI_Manager.pauseBtnClicked_gamePlay");
         Click("UI_Manager.restartBtnClicked_pause");
         Assert.True(UI.target_Panel.activeSelf && UI.gamePlay_panel.activeSelf);
-        Assert.Equal(2, Body.transform.position.y);
+        Assert.Equal(5, Body.transform.position.y);
 
         Click("UI_Manager.tapToGamePlayBtnClicked_gamePlay", "target_Panel");
         Click("UI_Manager.pauseBtnClicked_gamePlay");

@@ -19,19 +19,21 @@ public class PlayTests : GameTest
         Assert.True(Body.transform.position.y < y - 1);
     }
 
-    // Job 14: a building, a release, then the airplane
+    // Job 14: a building, where the rope holds the player in a swing forward, a release, then the airplane
     [Fact]
     public void A_tap_hangs_a_rope_on_a_building_or_the_plane_and_the_next_releases_it()
     {
         Play(1);
         Spawn(Game.easy_buildings[0], 4, -5.5f);
-        Assert.Contains("Sound: createRopeSound", Output(() => TapAt(4, 1)));
+        Assert.Contains("Sound: createRopeSound", Output(() => TapAt(4, 10)));
 
         Transform chain = GameObject.Find("Chain").transform;
         Assert.True(RuntimeRope.instance.isChainObjectActive());
         Assert.Equal(4, Game.endingJoint.transform.position.x, 1);
         Assert.Same(Game.endingJoint.GetComponent<Rigidbody2D>(), chain.GetChild(0).GetComponent<HingeJoint2D>().connectedBody);
         Assert.Same(chain.GetChild(chain.childCount - 1).GetComponent<Rigidbody2D>(), RuntimeRope.instance.hand.GetComponent<HingeJoint2D>().connectedBody);
+        Frames(1.5f);
+        Assert.True(Body.transform.position.x > 4 && Body.transform.position.y > 2 && !GameManager.isGameFail);
 
         Assert.Contains("Sound: destroyRopeSound", Output(() => TapAt(-6, 5)));
         Assert.False(RuntimeRope.instance.isChainObjectActive());
@@ -70,7 +72,7 @@ public class PlayTests : GameTest
         Play(1);
         Click("Power.setForceActive");
         Spawn(Game.easy_buildings[0], 4, -5.5f);
-        TapAt(4, 3);
+        TapAt(4, 8);
 
         Vector2 velocity = Body.GetComponent<Rigidbody2D>().velocity;
         Assert.True(velocity.x > 5 && velocity.y > 0);

@@ -82,11 +82,11 @@ public class WorldTests : GameTest
     public void Road_items_play_their_own_sound_one_of_each_kind_at_a_time()
     {
         StartGame();
-        Assert.Contains("Sound: menSound", Output(() => { Spawn(RoadItems[0], 0, 2); Frames(0.05f); }));
-        Assert.Equal("", Output(() => { Spawn(RoadItems[0], 0, 2); Frames(0.05f); }));
-        Assert.Contains("Sound: carBreakSound", Output(() => { Spawn(RoadItems[3], 0, 2); Frames(0.05f); }));
+        Assert.Contains("Sound: menSound", Output(() => { Spawn(RoadItems[0], 0, 5); Frames(0.05f); }));
+        Assert.Equal("", Output(() => { Spawn(RoadItems[0], 0, 5); Frames(0.05f); }));
+        Assert.Contains("Sound: carBreakSound", Output(() => { Spawn(RoadItems[3], 0, 5); Frames(0.05f); }));
         Frames(3.5f);
-        Assert.Contains("Sound: menSound", Output(() => { Spawn(RoadItems[0], 0, 2); Frames(0.05f); }));
+        Assert.Contains("Sound: menSound", Output(() => { Spawn(RoadItems[0], 0, 5); Frames(0.05f); }));
 
         Spawn(RoadItems[1], -40, 2);
         Frames(0.05f);
@@ -98,13 +98,13 @@ public class WorldTests : GameTest
     public void Road_item_sound_flags_stay_after_a_fail_until_the_player_is_reset()
     {
         StartGame();
-        Spawn(RoadItems[1], 0, 2);
+        Spawn(RoadItems[1], 0, 5);
         GameManager.isGameFail = true;
         Frames(3.6f);
-        Assert.Equal("", Output(() => { Spawn(RoadItems[1], 0, 2); Frames(0.05f); }));
+        Assert.Equal("", Output(() => { Spawn(RoadItems[1], 0, 5); Frames(0.05f); }));
 
         Game.resetPlayer();
-        Assert.Contains("Sound: womenSound", Output(() => { Spawn(RoadItems[1], 0, 2); Frames(0.05f); }));
+        Assert.Contains("Sound: womenSound", Output(() => { Spawn(RoadItems[1], 0, 5); Frames(0.05f); }));
     }
 
     // Job 24

@@ -1,5 +1,6 @@
 // Stands in for Unity's 2D physics, no more than the game's scripts need: bodies fall and move by
-// their velocity, box colliders report the contacts that begin, and joints are data that nothing solves.
+// their velocity, a hinge joint holds its object at the distance from its connected body that it had
+// when first simulated, and box colliders report the contacts that begin.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -58,6 +59,7 @@ namespace UnityEngine
         public Rigidbody2D connectedBody;
         public JointAngleLimits2D limits;
         public bool useLimits;
+        internal float distance = -1;
     }
 
     public static class Physics2D
@@ -65,16 +67,19 @@ namespace UnityEngine
         public static Vector2 gravity = new Vector2(0, -9.81f);
         static HashSet<(BoxCollider2D, BoxCollider2D)> contacts = new HashSet<(BoxCollider2D, BoxCollider2D)>();
 
-        // Moves the free bodies, stops one at a solid contact, then sends the contacts that began
+        // Moves the free bodies, stops one at a solid contact, pulls the joined ones together, sets each
+        // free body's velocity to what it moved, then sends the contacts that began
         internal static void Simulate()
         {
             List<BoxCollider2D> colliders = Engine.all.OfType<BoxCollider2D>().Where(c => c.enabled && c.gameObject.activeInHierarchy).ToList();
             Dictionary<BoxCollider2D, Rigidbody2D> bodies = colliders.ToDictionary(c => c, c => Body(c.transform));
+            List<HingeJoint2D> joints = Engine.all.OfType<HingeJoint2D>().Where(j => j.connectedBody != null && j.enabled && j.gameObject.activeInHierarchy).ToList();
+            foreach (HingeJoint2D joint in joints.Where(j => j.distance < 0))
+                joint.distance = Vector2.Distance(joint.transform.position, joint.connectedBody.transform.position);
+            Dictionary<Rigidbody2D, Vector3> free = Engine.all.OfType<Rigidbody2D>().Where(b => !b.isKinematic && b.gameObject.activeInHierarchy && Body(b.transform.parent) == null).ToDictionary(b => b, b => b.transform.position);
             var touching = new HashSet<(BoxCollider2D, BoxCollider2D)>();
-            foreach (Rigidbody2D body in Engine.all.OfType<Rigidbody2D>().ToList())
+            foreach (Rigidbody2D body in free.Keys)
             {
-                if (body.isKinematic || !body.gameObject.activeInHierarchy || Body(body.transform.parent) != null)
-                    continue;
                 body.velocity += gravity * body.gravityScale * Time.deltaTime;
                 Vector3 from = body.transform.position;
                 body.transform.position = from + (Vector3)(body.velocity * Time.deltaTime);
@@ -91,6 +96,11 @@ namespace UnityEngine
                     body.velocity = Vector2.zero;
                 }
             }
+            for (int pass = 0; pass < 10; pass++)
+                foreach (HingeJoint2D joint in joints)
+                    Pull(joint, Body(joint.transform), joint.connectedBody, free);
+            foreach (KeyValuePair<Rigidbody2D, Vector3> body in free)
+                body.Key.velocity = (body.Key.transform.position - body.Value) / Time.deltaTime;
             for (int i = 0; i < colliders.Count; i++)
                 for (int j = i + 1; j < colliders.Count; j++)
                 {
@@ -104,6 +114,21 @@ namespace UnityEngine
                 Tell(pair.Item2, pair.Item1);
             }
             contacts = touching;
+        }
+
+        // Moves the joint's body and its connected body back to the joint's distance, shared by their
+        // inverse masses; a body that is not free holds still
+        static void Pull(HingeJoint2D joint, Rigidbody2D own, Rigidbody2D other, Dictionary<Rigidbody2D, Vector3> free)
+        {
+            float ownShare = own != null && free.ContainsKey(own) ? 1 / own.mass : 0, otherShare = free.ContainsKey(other) ? 1 / other.mass : 0;
+            Vector2 apart = joint.transform.position - other.transform.position;
+            if (ownShare + otherShare == 0 || apart.magnitude == 0)
+                return;
+            Vector2 move = apart.normalized * ((apart.magnitude - joint.distance) / (ownShare + otherShare));
+            if (ownShare > 0)
+                own.transform.position -= (Vector3)(move * ownShare);
+            if (otherShare > 0)
+                other.transform.position += (Vector3)(move * otherShare);
         }
 
         static Rigidbody2D Body(Transform transform)
