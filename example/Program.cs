@@ -93,7 +93,7 @@ public static class Program
             return;
         UI_Manager ui = (UI_Manager)canvas[0];
         if (ui.level_panel.activeInHierarchy)
-            Console.WriteLine("  locked: " + string.Join(" ", ui.levels.Where(level => level.transform.FindChild("lock") != null && level.transform.FindChild("lock").gameObject.activeSelf).Select(level => level.name)));
+            Console.WriteLine("  locked: " + string.Join(" ", ui.levels.Where(level => level.transform.FindChild("lock")?.gameObject.activeSelf == true).Select(level => level.name)));
         if (ui.gamePlay_panel.activeInHierarchy)
             PrintWorld(GameManager.instance);
     }
@@ -101,12 +101,12 @@ public static class Program
     // The player, the open umbrella, the rope's end, and what the camera shows, at the pixel that `tap X Y` takes
     static void PrintWorld(GameManager game)
     {
-        Show("player", (game.rocket.activeSelf ? game.rocket : game.getPlayerBody()).transform.position);
+        Show("player", Pixel((game.rocket.activeSelf ? game.rocket : game.getPlayerBody()).transform.position));
         if (game.umbrella.activeInHierarchy)
-            Show("umbrella", game.umbrella.transform.position);
+            Show("umbrella", Pixel(game.umbrella.transform.position));
         GameObject chain = GameObject.Find("Chain");
         if (chain != null)
-            Show("rope end", chain.transform.GetChild(0).GetComponent<HingeJoint2D>().connectedBody.transform.position);
+            Show("rope end", Pixel(chain.transform.GetChild(0).GetComponent<HingeJoint2D>().connectedBody.transform.position));
         foreach (Transform item in UnityEngine.Object.FindObjectsOfType(typeof(Transform)))
         {
             string name = item.name.Replace("(Clone)", "");
@@ -121,14 +121,14 @@ public static class Program
             {
                 (int x, int y) pixel = Pixel(item.position);
                 if (pixel.x >= 0 && pixel.x <= Screen.width && pixel.y >= 0 && pixel.y <= Screen.height)
-                    Show(name, item.position);
+                    Show(name, pixel);
             }
         }
     }
 
-    static void Show(string name, Vector3 world)
+    static void Show(string name, (int x, int y) pixel)
     {
-        Console.WriteLine("  " + name + ": " + Pixel(world).x + " " + Pixel(world).y);
+        Console.WriteLine("  " + name + ": " + pixel.x + " " + pixel.y);
     }
 
     // The screen pixel of a world point, from the bottom left, as `tap X Y` takes it

@@ -73,8 +73,8 @@ namespace UnityEngine
         {
             List<BoxCollider2D> colliders = Engine.all.OfType<BoxCollider2D>().Where(c => c.enabled && c.gameObject.activeInHierarchy).ToList();
             Dictionary<BoxCollider2D, Rigidbody2D> bodies = colliders.ToDictionary(c => c, c => Body(c.transform));
-            List<HingeJoint2D> joints = Engine.all.OfType<HingeJoint2D>().Where(j => j.connectedBody != null && j.enabled && j.gameObject.activeInHierarchy).ToList();
-            foreach (HingeJoint2D joint in joints.Where(j => j.distance < 0))
+            Dictionary<HingeJoint2D, Rigidbody2D> joints = Engine.all.OfType<HingeJoint2D>().Where(j => j.connectedBody != null && j.enabled && j.gameObject.activeInHierarchy).ToDictionary(j => j, j => Body(j.transform));
+            foreach (HingeJoint2D joint in joints.Keys.Where(j => j.distance < 0))
                 joint.distance = Vector2.Distance(joint.transform.position, joint.connectedBody.transform.position);
             Dictionary<Rigidbody2D, Vector3> free = Engine.all.OfType<Rigidbody2D>().Where(b => !b.isKinematic && b.gameObject.activeInHierarchy && Body(b.transform.parent) == null).ToDictionary(b => b, b => b.transform.position);
             var touching = new HashSet<(BoxCollider2D, BoxCollider2D)>();
@@ -97,8 +97,8 @@ namespace UnityEngine
                 }
             }
             for (int pass = 0; pass < 10; pass++)
-                foreach (HingeJoint2D joint in joints)
-                    Pull(joint, Body(joint.transform), joint.connectedBody, free);
+                foreach (KeyValuePair<HingeJoint2D, Rigidbody2D> joint in joints)
+                    Pull(joint.Key, joint.Value, joint.Key.connectedBody, free);
             foreach (KeyValuePair<Rigidbody2D, Vector3> body in free)
                 body.Key.velocity = (body.Key.transform.position - body.Value) / Time.deltaTime;
             for (int i = 0; i < colliders.Count; i++)
