@@ -132,7 +132,7 @@ public static class Scenes
         power.slider_force = Bar("slider_force", ui.gamePlay_panel, 1, false);
         RuntimeRope rope = Make("RuntimeRope", null).AddComponent<RuntimeRope>();
 
-        // Player: the body and its parts
+        // Player: the body and its parts; the body resets first, so its parts come back with it
         GameObject player = Make("Player", null);
         GameObject body = Make("body", player, 0, 5);
         body.AddComponent<Rigidbody2D>();
@@ -144,11 +144,13 @@ public static class Scenes
         leftShoulder.AddComponent<HingeJoint2D>();
         rightShoulder.AddComponent<HingeJoint2D>();
         GameObject hand = Make("left_hand", leftShoulder, -0.3f, 6.2f);
-        hand.AddComponent<Rigidbody2D>().gravityScale = 0;
+        Rigidbody2D handBody = hand.AddComponent<Rigidbody2D>();
+        handBody.gravityScale = 0;
+        handBody.mass = 0.1f;
         GameObject umbrella = Make("umbrella", hand, -0.3f, 6.8f, false);
         GameObject leg = Make("leg", body, -0.15f, 4);
         Box(leg, 0.3f, 0.8f);
-        GameObject[] parts = { rightLeg, leftShoulder, rightShoulder, hand, leg };
+        GameObject[] parts = { body, rightLeg, leftShoulder, rightShoulder, hand, leg };
         foreach (GameObject part in parts)
             part.AddComponent<resetValues>();
         rope.hand = Make("right_hand", body, 0.3f, 6.2f);

@@ -25,7 +25,8 @@ public class WorldTests : GameTest
     [Fact]
     public void Power_ups_run_their_sliders_and_the_rocket_carries_then_lands_the_player()
     {
-        Play(1);
+        PlayerPrefs.SetInt("unlock_level", 2);
+        Play(2);
         Spawn(Game.powerUps[0], 0, Body.transform.position.y);
         Spawn(Game.powerUps[1], 0, Body.transform.position.y);
         Frames(1);
@@ -38,12 +39,25 @@ public class WorldTests : GameTest
         Assert.True(Game.rocket.activeSelf && !Body.activeSelf && power.slider_rocket.gameObject.activeSelf);
         Assert.True(Game.rocket.transform.position.x > 3);
         Assert.Equal(Game.rocket.transform.position.x, Camera.main.transform.position.x);
-        Frames(9.1f);
+        Frames(4.1f);
 
-        Assert.False(Power.isMegnet || Power.isForce || Power.isRocket || Game.rocket.activeSelf);
+        Assert.False(Power.isRocket || Game.rocket.activeSelf);
         Assert.True(Body.activeSelf && Game.umbrella.activeSelf);
         Assert.False(Game.playerLegColliderObj.GetComponent<BoxCollider2D>().enabled);
         Assert.Equal(Body.transform.position.x, Camera.main.transform.position.x);
+        Assert.True(Vector2.Distance(Game.umbrella.transform.position, Body.transform.position) < 2);
+
+        // The open umbrella slows the fall
+        Rigidbody2D fall = Body.GetComponent<Rigidbody2D>();
+        float open = fall.velocity.y;
+        Frames(0.2f);
+        open -= fall.velocity.y;
+        Game.umbrella_disable();
+        float closed = fall.velocity.y;
+        Frames(0.2f);
+        Assert.True(open < (closed - fall.velocity.y) / 2);
+        Frames(4.6f);
+        Assert.False(Power.isMegnet || Power.isForce);
     }
 
     // Job 21: the death, then the rewarded video offered after 1.5 s

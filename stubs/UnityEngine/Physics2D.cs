@@ -1,6 +1,7 @@
 // Stands in for Unity's 2D physics, no more than the game's scripts need: bodies fall and move by
-// their velocity, a hinge joint holds its object at the distance from its connected body that it had
-// when first simulated, and box colliders report the contacts that begin.
+// their velocity, a body that rides a free body (a child) adds its mass and gravityScale to that
+// body's fall as if welded to it, a hinge joint holds its object at the distance from its connected
+// body that it had when first simulated, and box colliders report the contacts that begin.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -67,8 +68,8 @@ namespace UnityEngine
         public static Vector2 gravity = new Vector2(0, -9.81f);
         static HashSet<(BoxCollider2D, BoxCollider2D)> contacts = new HashSet<(BoxCollider2D, BoxCollider2D)>();
 
-        // Moves the free bodies, stops one at a solid contact, pulls the joined ones together, sets each
-        // free body's velocity to what it moved, then sends the contacts that began
+        // Moves the free bodies, with their riders' weight, stops one at a solid contact, pulls the joined
+        // ones together, sets each free body's velocity to what it moved, then sends the contacts that began
         internal static void Simulate()
         {
             List<BoxCollider2D> colliders = Engine.all.OfType<BoxCollider2D>().Where(c => c.enabled && c.gameObject.activeInHierarchy).ToList();
@@ -76,11 +77,13 @@ namespace UnityEngine
             Dictionary<HingeJoint2D, Rigidbody2D> joints = Engine.all.OfType<HingeJoint2D>().Where(j => j.connectedBody != null && j.enabled && j.gameObject.activeInHierarchy).ToDictionary(j => j, j => Body(j.transform));
             foreach (HingeJoint2D joint in joints.Keys.Where(j => j.distance < 0))
                 joint.distance = Vector2.Distance(joint.transform.position, joint.connectedBody.transform.position);
-            Dictionary<Rigidbody2D, Vector3> free = Engine.all.OfType<Rigidbody2D>().Where(b => !b.isKinematic && b.gameObject.activeInHierarchy && Body(b.transform.parent) == null).ToDictionary(b => b, b => b.transform.position);
+            ILookup<Rigidbody2D, Rigidbody2D> riders = Engine.all.OfType<Rigidbody2D>().Where(b => b.gameObject.activeInHierarchy).ToLookup(b => Body(b.transform.parent));
+            Dictionary<Rigidbody2D, Vector3> free = riders[null].Where(b => !b.isKinematic).ToDictionary(b => b, b => b.transform.position);
             var touching = new HashSet<(BoxCollider2D, BoxCollider2D)>();
             foreach (Rigidbody2D body in free.Keys)
             {
-                body.velocity += gravity * body.gravityScale * Time.deltaTime;
+                float mass = body.mass + riders[body].Sum(rider => rider.mass);
+                body.velocity += gravity * ((body.mass * body.gravityScale + riders[body].Sum(rider => rider.mass * rider.gravityScale)) / mass) * Time.deltaTime;
                 Vector3 from = body.transform.position;
                 body.transform.position = from + (Vector3)(body.velocity * Time.deltaTime);
                 bool blocked = false;
