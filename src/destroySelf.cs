@@ -1,5 +1,6 @@
 /*
- * Removes an obstacle once the player body is more than 30 units to its right. When the player's
+ * Removes an obstacle once the player body is more than 30 units to its right and no sound callback
+ * of its own is pending (destroying it would cancel that callback). When the player's
  * body or right leg hits it, it plays one reaction sound chosen by its SoundType. Four static
  * flags, shared by every instance, stop each kind of sound from overlapping. A flag is set when
  * its sound starts and cleared by an Invoke callback after the clip length plus two seconds,
@@ -26,8 +27,8 @@ public class destroySelf : MonoBehaviour
     void Update()
     {
         // Example: an obstacle at x = 10 is destroyed on the first frame the player is past x =
-        // 40.
-        if (GameManager.instance.getPlayerBody().transform.position.x > transform.position.x + 30)
+        // 40, or, while its sound flag waits for its callback, on the first frame after it.
+        if (GameManager.instance.getPlayerBody().transform.position.x > transform.position.x + 30 && !IsInvoking())
         {
             Destroy(gameObject);
         }

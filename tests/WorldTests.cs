@@ -89,6 +89,16 @@ public class WorldTests : GameTest
         Body.transform.position = new Vector3(40, 2, 0);
         Frames(0.05f);
         Assert.Equal(60, Game.backGroundResetFunc[0].transform.parent.position.x);
+
+        // Each road passed spawns items of every prefab, the last one too
+        string spawned = "";
+        for (int x = 50; x < 650; x += 40)
+        {
+            Body.transform.position = new Vector3(x, 2, 0);
+            Frames(0.05f);
+            spawned += string.Join(" ", Object.FindObjectsOfType(typeof(destroySelf)).Select(item => item.name));
+        }
+        Assert.Contains("car", spawned);
     }
 
     // Job 23: one sound of each kind at a time; items far behind go
@@ -105,6 +115,14 @@ public class WorldTests : GameTest
         Spawn(RoadItems[1], -40, 2);
         Frames(0.05f);
         Assert.Equal(4, Object.FindObjectsOfType(typeof(destroySelf)).Length);
+
+        // An item left behind while its sound plays still clears that sound's flag
+        Spawn(RoadItems[2], 0, 5);
+        Frames(0.05f);
+        Body.transform.position = new Vector3(31, 5, 0);
+        Frames(3.6f);
+        Body.transform.position = new Vector3(0, 5, 0);
+        Assert.Contains("Sound: ironTouchSound", Output(() => { Spawn(RoadItems[2], 0, 5); Frames(0.05f); }));
     }
 
     // A flag whose sound ends after a fail stays set until a reset lets the next item clear them all

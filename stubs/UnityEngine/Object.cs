@@ -181,6 +181,11 @@ namespace UnityEngine
             Engine.invokes.Add(new Engine.Timer { owner = this, method = methodName, due = Time.time + time });
         }
 
+        public bool IsInvoking()
+        {
+            return Engine.invokes.Exists(timer => timer.owner == this);
+        }
+
         public void StartCoroutine(IEnumerator routine)
         {
             Engine.Advance(new Engine.Timer { owner = this, routine = routine });
