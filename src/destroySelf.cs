@@ -27,7 +27,7 @@ public class destroySelf : MonoBehaviour
     void Update()
     {
         // Example: an obstacle at x = 10 is destroyed on the first frame the player is past x =
-        // 40, or, while its sound flag waits for its callback, on the first frame after it.
+        // 40, or, while its own sound callback is pending, on the first frame after that callback.
         if (GameManager.instance.getPlayerBody().transform.position.x > transform.position.x + 30 && !IsInvoking())
         {
             Destroy(gameObject);
