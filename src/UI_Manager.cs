@@ -186,7 +186,6 @@ public class UI_Manager : MonoBehaviour
             Sound_Manager.instance.play_Button_sound();
 
 			GameManager.instance.targetType = levels[level - 1].GetComponent<Level_Manager>();
-			Target_Type target_Type = GameManager.instance.targetType.target;
 
 			resetGamePlayUI();
 			GameManager.instance.target_enable();

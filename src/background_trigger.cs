@@ -64,8 +64,7 @@ public class background_trigger : MonoBehaviour
 
                 if (!isRoadItemTrigger)
                 {
-                    GameObject itemObj = null;
-                    itemObj = Instantiate(roadItems[Random.Range(0, roadItems.Length)]);
+                    GameObject itemObj = Instantiate(roadItems[Random.Range(0, roadItems.Length)]);
                     itemObj.transform.position = new Vector3(transform.position.x + addNextPositionX - Random.Range(-18, -13), -3, 0);
                     itemObj.transform.parent = cloneParent.transform;
                     itemObj = Instantiate(roadItems[Random.Range(0, roadItems.Length)]);
