@@ -5,7 +5,6 @@ using Xunit;
 
 public class MenuTests : GameTest
 {
-    // Job 2
     [Fact]
     public void Saved_settings_are_restored_at_start_and_high_scores_kept_per_difficulty()
     {
@@ -25,7 +24,6 @@ public class MenuTests : GameTest
         Assert.Equal(new[] { 5, 6, 8 }, new[] { Prefrences.instance.getEasyModeHighestScore(), Prefrences.instance.getMediumModeHighestScore(), Prefrences.instance.getHardModeHighestScore() });
     }
 
-    // Job 3
     [Fact]
     public void Play_opens_the_mode_panel_with_the_saved_mode_and_difficulty()
     {
@@ -38,7 +36,7 @@ public class MenuTests : GameTest
         Assert.Equal("Easy", UI.difficultyType.text);
     }
 
-    // Job 4: both arrows wrap around both ways, and each choice is saved
+    // Both arrows wrap around both ways, and each choice is saved
     [Fact]
     public void Mode_and_difficulty_arrows_wrap_around_and_are_saved()
     {
@@ -60,7 +58,6 @@ public class MenuTests : GameTest
         Assert.Equal("Medium", UI.difficultyType.text);
     }
 
-    // Job 5
     [Fact]
     public void Difficulty_button_sets_it_and_opens_the_level_panel()
     {
@@ -71,7 +68,6 @@ public class MenuTests : GameTest
         Assert.True(UI.level_panel.activeSelf);
     }
 
-    // Job 6
     [Fact]
     public void Level_panel_locks_every_level_above_the_unlocked_one()
     {
@@ -89,7 +85,7 @@ public class MenuTests : GameTest
         return level.transform.FindChild("lock").gameObject.activeSelf;
     }
 
-    // Job 7: a locked level does nothing; an unlocked one loads, then shows its targets and, for time, the timer
+    // A locked level does nothing; an unlocked one loads, then shows its targets and, for time, the timer
     [Fact]
     public void Choosing_a_level_loads_it_with_its_targets_and_timer()
     {
@@ -113,7 +109,6 @@ public class MenuTests : GameTest
         Assert.Equal("60 sec", UI.timer.text);
     }
 
-    // Job 8
     [Fact]
     public void Play_on_the_level_panel_loads_gameplay()
     {
@@ -127,7 +122,6 @@ public class MenuTests : GameTest
         Assert.Same(UI.levels[0].GetComponent<Level_Manager>(), Game.targetType);
     }
 
-    // Job 9
     [Fact]
     public void Back_closes_the_level_panel_and_main_menu_the_mode_panel()
     {
@@ -142,7 +136,6 @@ public class MenuTests : GameTest
         Assert.True(UI.mainMenu_panel.activeSelf);
     }
 
-    // Job 10
     [Fact]
     public void Rate_us_opens_the_store_page_and_share_plays_the_click()
     {
@@ -152,7 +145,6 @@ public class MenuTests : GameTest
         Assert.Equal("Sound: btnClickSound", Output(() => Click("UI_Manager.shareBtnClicked_mainMenu")).Trim());
     }
 
-    // Job 11
     [Fact]
     public void Exit_asks_then_no_closes_and_yes_quits()
     {
@@ -168,7 +160,6 @@ public class MenuTests : GameTest
         Assert.True(Application.quitRequested);
     }
 
-    // Job 12
     [Fact]
     public void Sound_button_mutes_and_unmutes_and_saves_it()
     {
@@ -182,7 +173,6 @@ public class MenuTests : GameTest
         Assert.Equal(1, PlayerPrefs.GetInt("isSound"));
     }
 
-    // Job 31
     [Fact]
     public void Reset_game_reloads_the_game_scene()
     {

@@ -12,7 +12,7 @@ public class PanelTests : GameTest
         }
     }
 
-    // Job 25, through a coin target
+    // The met target here is a coin target
     [Fact]
     public void A_met_target_shows_the_complete_panel_and_unlocks_the_next_level()
     {
@@ -47,7 +47,6 @@ public class PanelTests : GameTest
             }
     }
 
-    // Job 26
     [Fact]
     public void Pause_then_resume_restart_and_main_menu()
     {
@@ -70,7 +69,7 @@ public class PanelTests : GameTest
         Assert.True(UI.mainMenu_panel.activeSelf && !UI.gamePlay_panel.activeSelf && !UI.pause_panel.activeSelf);
     }
 
-    // Job 27: Retry and Main menu on the fail panel, Next on the complete panel
+    // Retry and Main menu on the fail panel, Next on the complete panel
     [Fact]
     public void Fail_panel_shows_what_remains_and_retries_or_goes_home_and_next_opens_levels()
     {
@@ -97,7 +96,7 @@ public class PanelTests : GameTest
         Assert.True(UI.mainMenu_panel.activeSelf && !UI.fail_panel.activeSelf);
     }
 
-    // Job 28: the video puts the player back above the road with half the time; the next fail shows the fail panel
+    // The video puts the player back above the road with half the time; the next fail shows the fail panel
     [Fact]
     public void Rewarded_video_puts_the_player_back_and_the_next_fail_shows_the_fail_panel()
     {
@@ -126,7 +125,7 @@ public class PanelTests : GameTest
         Assert.Equal("No video is ready, try again later", UI.rewardedStatus.text);
     }
 
-    // Job 29: banner, native and interstitials, until Removeads is bought
+    // Banner, native and interstitials, until Removeads is bought
     [Fact]
     public void Ads_show_at_their_moments_until_remove_ads_is_bought()
     {
@@ -150,7 +149,7 @@ public class PanelTests : GameTest
         Assert.DoesNotContain("opened", output);
     }
 
-    // Job 30: the store answers unpaid; paid, here only, every level unlocks
+    // The store answers unpaid; paid, here only, every level unlocks
     [Fact]
     public void Unlock_all_levels_needs_a_paid_purchase()
     {

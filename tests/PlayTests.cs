@@ -4,7 +4,6 @@ using Xunit;
 
 public class PlayTests : GameTest
 {
-    // Job 13
     [Fact]
     public void Tap_to_play_hides_the_target_panel_and_the_player_falls()
     {
@@ -19,7 +18,7 @@ public class PlayTests : GameTest
         Assert.True(Body.transform.position.y < y - 1);
     }
 
-    // Job 14: a building, where the rope holds the player in a swing forward, a release, then the airplane
+    // A building, where the rope holds the player in a swing forward, a release, then the airplane
     [Fact]
     public void A_tap_hangs_a_rope_on_a_building_or_the_plane_and_the_next_releases_it()
     {
@@ -65,7 +64,6 @@ public class PlayTests : GameTest
         Assert.True(RuntimeRope.instance.isChainObjectActive());
     }
 
-    // Job 15
     [Fact]
     public void With_force_a_new_rope_throws_the_player_toward_its_end()
     {
@@ -78,7 +76,7 @@ public class PlayTests : GameTest
         Assert.True(velocity.x > 5 && velocity.y > 0);
     }
 
-    // Job 16: every kind of power-up comes, the rocket too
+    // Every kind of power-up comes, the rocket too
     [Fact]
     public void Buildings_of_the_difficulty_coins_and_power_ups_spawn_ahead()
     {
@@ -97,7 +95,7 @@ public class PlayTests : GameTest
         Assert.True(Game.lastBuildingTransform.position.x > 2000);
     }
 
-    // Job 17: the distance text follows the player, and a met distance target completes the level
+    // The distance text follows the player, and a met distance target completes the level
     [Fact]
     public void Distance_follows_the_player_and_meets_its_target()
     {
@@ -112,7 +110,7 @@ public class PlayTests : GameTest
         Assert.True(UI.complete_panel.activeSelf);
     }
 
-    // Job 18: below one second the timer fails the level, but completes a Time target
+    // Below one second the timer fails the level, but completes a Time target
     [Fact]
     public void Timer_below_one_second_fails_but_completes_a_time_target()
     {

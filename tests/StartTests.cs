@@ -5,7 +5,7 @@ using Xunit;
 
 public class StartTests : GameTest
 {
-    // Job 1 and the start: the splash bar fills from 10 to 100, then the game scene shows the main menu and the banner
+    // The splash bar fills from 10 to 100, then the game scene shows the main menu and the banner
     [Fact]
     public void Splash_fills_its_bar_then_opens_the_main_menu_with_the_banner()
     {

@@ -6,7 +6,7 @@ public class WorldTests : GameTest
 {
     static GameObject[] RoadItems { get { return Game.backGroundResetFunc[2].GetComponent<background_trigger>().roadItems; } }
 
-    // Job 19 and the saved total: the magnet draws in the coins within 3 units
+    // The magnet draws in the coins within 3 units
     [Fact]
     public void Touched_coins_are_counted_and_saved_and_the_magnet_draws_near_ones_in()
     {
@@ -21,7 +21,7 @@ public class WorldTests : GameTest
         Assert.Equal(3, GameManager.noOfCoins);
     }
 
-    // Job 20: each power-up runs its slider down; the rocket carries the player, then lands it with the umbrella
+    // Each power-up runs its slider down; the rocket carries the player, then lands it with the umbrella
     [Fact]
     public void Power_ups_run_their_sliders_and_the_rocket_carries_then_lands_the_player()
     {
@@ -60,7 +60,7 @@ public class WorldTests : GameTest
         Assert.False(Power.isMegnet || Power.isForce);
     }
 
-    // Job 21: the death, then the rewarded video offered after 1.5 s
+    // The death, then the rewarded video offered after 1.5 s
     [Fact]
     public void Touching_the_road_fails_the_level_after_a_moment()
     {
@@ -77,7 +77,6 @@ public class WorldTests : GameTest
         Assert.False(UI.gamePlay_panel.activeSelf);
     }
 
-    // Job 22
     [Fact]
     public void Passing_a_trigger_moves_the_next_piece_ahead_and_spawns_road_items()
     {
@@ -101,7 +100,7 @@ public class WorldTests : GameTest
         Assert.Contains("car", spawned);
     }
 
-    // Job 23: one sound of each kind at a time; items far behind go
+    // One sound of each kind at a time; items far behind go
     [Fact]
     public void Road_items_play_their_own_sound_one_of_each_kind_at_a_time()
     {
@@ -139,7 +138,6 @@ public class WorldTests : GameTest
         Assert.Contains("Sound: womenSound", Output(() => { Spawn(RoadItems[1], 0, 5); Frames(0.05f); }));
     }
 
-    // Job 24
     [Fact]
     public void Camera_follows_the_airplane_comes_around_and_particles_play_every_5_seconds()
     {
