@@ -58,8 +58,8 @@ public static class Scenes
     {
         // Canvas And Panels
         UI_Manager ui = Make("Canvas", null).AddComponent<UI_Manager>();
-        GameObject[] panels = new GameObject[13];
         string[] names = { "mainMenu_panel", "mode_panel", "loading_panel", "quit_panel", "tutorial_panel", "setting_panel", "pause_panel", "fail_panel", "complete_panel", "gamePlay_panel", "rewarded_panel", "level_panel", "target_Panel" };
+        GameObject[] panels = new GameObject[names.Length];
         for (int i = 0; i < panels.Length; i++)
             panels[i] = Make(names[i], ui.gameObject, 0, 0, i == 0);
         ui.mainMenu_panel = panels[0]; ui.mode_panel = panels[1]; ui.loading_panel = panels[2]; ui.quit_panel = panels[3];
@@ -93,7 +93,7 @@ public static class Scenes
         Level_Manager contentLevels = content.AddComponent<Level_Manager>();
         contentLevels.scrollBarPosition = new float[21];
         ui.levels = new GameObject[20];
-        for (int i = 0; i < 20; i++)
+        for (int i = 0; i < ui.levels.Length; i++)
         {
             contentLevels.scrollBarPosition[i + 1] = (i + 1) / 20f;
             ui.levels[i] = Make("level" + (i + 1), content);
@@ -201,7 +201,7 @@ public static class Scenes
         GameObject cloneParent = Make("cloneParent", null);
         background_trigger[] roads = { Road(0, roadItems, cloneParent), Road(40, roadItems, cloneParent) };
         background_trigger[] backgrounds = { Background(0), Background(30) };
-        for (int i = 0; i < 2; i++)
+        for (int i = 0; i < roads.Length; i++)
         {
             roads[i].nextObjectToMove = roads[1 - i].gameObject;
             backgrounds[i].nextObjectToMove = backgrounds[1 - i].transform.parent.gameObject;
